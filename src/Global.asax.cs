@@ -1,0 +1,31 @@
+namespace brineno {
+    using System;
+    using System.ComponentModel;
+    using System.Web;
+    using System.Web.SessionState;
+    
+    public class Global : System.Web.HttpApplication {
+        private System.ComponentModel.IContainer components;
+        public Global() {
+            InitializeComponent();
+        }
+        [System.Diagnostics.DebuggerStepThrough]
+        private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
+        }
+        public void Application_Start(Object sender, EventArgs e) {
+        }
+        public void Session_Start(Object sender, EventArgs e) {
+        }
+        public void Application_BeginRequest(Object sender, EventArgs e) {
+        }
+        public void Application_AuthenticateRequest(Object sender, EventArgs e) {
+        }
+        public void Application_Error(Object sender, EventArgs e) {
+        }
+        public void Session_End(Object sender, EventArgs e) {
+        }
+        public void Application_End(Object sender, EventArgs e) {
+        }
+    }
+}
