@@ -58,6 +58,7 @@ namespace brineno {
         #region Web Form Designer generated code
         [System.Diagnostics.DebuggerStepThrough]
         private void InitializeComponent() {    
+            System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
             this.SqlDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter();
             this.SqlSelectCommand1 = new System.Data.SqlClient.SqlCommand();
             this.SqlInsertCommand1 = new System.Data.SqlClient.SqlCommand();
@@ -89,8 +90,7 @@ namespace brineno {
             // 
             // SqlConnection1
             // 
-            this.SqlConnection1.ConnectionString = "data source=dbserver.example;initial catalog=mydb;integrated security=SSPI;persist security i" +
-                "nfo=False;workstation id=dbserver.example;packet size=4096";
+            this.SqlConnection1.ConnectionString = ((string)(configurationAppSettings.GetValue("SqlConnection1.ConnectionString", typeof(string))));
 
         }
         #endregion
