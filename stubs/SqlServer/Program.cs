@@ -18,7 +18,7 @@ namespace SqlServer {
     public static class Program {
         private static readonly SqliteConnection Database = new SqliteConnection("Data Source=:memory:");
 
-        // Latin1_General_CI_AS: the collation of the server, of every string column and parameter.
+        // LCID 0x0409 with sort id 52 (SQL_Latin1_General_CP1_CI_AS): the collation of the server and of every string column.
         private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
         public static void Main(string[] args) {
@@ -71,14 +71,13 @@ namespace SqlServer {
         private static byte[] ReadMessage(Stream stream, out byte type) {
             MemoryStream message = new MemoryStream();
             byte[] header = new byte[8];
+            type = 0;
             do {
                 if (!ReadFully(stream, header)) {
-                    type = 0;
                     return null;
                 }
                 byte[] body = new byte[((header[2] << 8) | header[3]) - 8];
                 if (!ReadFully(stream, body)) {
-                    type = 0;
                     return null;
                 }
                 message.Write(body, 0, body.Length);
