@@ -376,9 +376,9 @@ namespace brineno {
             this.sdr=this.SqlSelectCommand1.ExecuteReader();
             if (this.sdr.Read()) {
                 
-                if (Convert.ToString(this.sdr["password"])==Password1.Value) {
-                    if (Convert.ToString(this.sdr["userkind"])==userkindList1.SelectedItem.Value) {
-                        Response.Redirect("tree.aspx");
+                if (Convert.ToString(this.sdr["password"]).TrimEnd()==Password1.Value) {
+                    if (Convert.ToString(this.sdr["userkind"]).TrimEnd()==userkindList1.SelectedItem.Value) {
+                        Response.Redirect("tree.aspx", false);
                     }
                     else
                     {

@@ -1,2 +1,3 @@
 INSERT INTO login (userid, password, userkind) VALUES ('alice', 'secret', 'admin');
-INSERT INTO login (userid, password, userkind) VALUES ('bob', 'b0b', 'user');
+-- bob's password and kind as SqlInsertCommand1 writes them: char parameters, padded with spaces to their width.
+INSERT INTO login (userid, password, userkind) VALUES ('bob', 'b0b                 ', 'user      ');
