@@ -91,8 +91,7 @@ namespace brineno {
         }
 
         public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request) {
-            string key = null;
-            return key;
+            return null;
         }
     }
 }

@@ -1,6 +1,5 @@
 namespace brineno {
     using System;
-    using System.Data;
     using System.Runtime.CompilerServices;
     using System.Web;
     using System.Web.UI.WebControls;
@@ -368,8 +367,6 @@ namespace brineno {
         }
 
         private void Button1_Click(object sender, System.EventArgs e) {
-            DataSet myDs=new DataSet();
-
             SqlSelectCommand1.Connection.Open();
             SqlSelectCommand1.CommandText="SELECT password, userid, userkind FROM login Where userid=@userid";
             SqlSelectCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@userid", TextBox1.Text));
